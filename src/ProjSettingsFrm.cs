@@ -204,7 +204,7 @@ namespace StarProLite
         public string UpdateReferenceFile(string strProject, string strReferenceFile, ReferenceFileOptions refFileOp)
         {
             m_frmMain.UpdateReferenceFile(strProject, strReferenceFile, refFileOp);
-            return strReferenceFile;
+            return string.Format("{0}\\Projects\\{1}.ref", Application.StartupPath, strProject);
         }
 
         public void UpdateReferenceView(string strReferenceFile, MainFrm frmMain, string strProject, string strAngleUnit, string strDistanceUnit)

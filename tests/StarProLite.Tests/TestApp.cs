@@ -1,5 +1,9 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Reflection;
 using System.Windows.Forms;
 using StarProLite;
@@ -45,6 +49,55 @@ namespace StarProLite.Tests
             return frm;
         }
 
+        /// <summary>
+        /// Writes Projects\<name>.txt with the given name=value lines.
+        /// </summary>
+        public static string WriteProject(string strProject, params string[] arrLines)
+        {
+            Directory.CreateDirectory(StartupFile("Projects"));
+            string strFile = StartupFile(Path.Combine("Projects", strProject + ".txt"));
+            File.WriteAllLines(strFile, arrLines);
+            return strFile;
+        }
+
+        /// <summary>
+        /// Copies a file of the tests' Data folder to the given folder and gives its new path.
+        /// </summary>
+        public static string CopyData(string strName, string strFolder)
+        {
+            Directory.CreateDirectory(strFolder);
+            string strTarget = Path.Combine(strFolder, strName);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", strName), strTarget, true);
+            return strTarget;
+        }
+
+        /// <summary>
+        /// Lets the form's messages and timers run until the condition holds.
+        /// </summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition() && watch.ElapsedMilliseconds < 15000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(condition());
+        }
+
+        /// <summary>
+        /// Opens a popup menu over its control, as a right click does, and clicks one of its items.
+        /// </summary>
+        public static void PopupClick(object owner, string strMenu, string strControl, string strItem)
+        {
+            ContextMenuStrip menu = Get<ContextMenuStrip>(owner, strMenu);
+            menu.Show(Get<Control>(owner, strControl), new System.Drawing.Point(5, 5));
+            Application.DoEvents();
+            Get<ToolStripMenuItem>(owner, strItem).PerformClick();
+            menu.Close();
+            Application.DoEvents();
+        }
+
         public static T Get<T>(object obj, string strName)
         {
             return (T)obj.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
@@ -53,6 +106,80 @@ namespace StarProLite.Tests
         public static object Call(object obj, string strName, params object[] args)
         {
             return obj.GetType().GetMethod(strName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.FlattenHierarchy).Invoke(obj, args);
+        }
+    }
+
+    /// <summary>
+    /// Answers each modal window (message box, file dialog, options) that the program opens while
+    /// it lives, the way a user would: it runs the given action on the window, then clicks the
+    /// first of the given buttons that the window has. It keeps the messages it answered.
+    /// </summary>
+    public class ModalAnswer : IDisposable
+    {
+        private System.Windows.Forms.Timer m_tmr = new System.Windows.Forms.Timer();
+        private List<Form> m_lstAnswered = new List<Form>();
+        public List<string> Messages = new List<string>();
+
+        public ModalAnswer(params string[] arrButtons) : this(delegate(Form frm) { }, arrButtons)
+        {
+        }
+
+        public ModalAnswer(Action<Form> act, params string[] arrButtons)
+        {
+            m_tmr.Interval = 100;
+            m_tmr.Tick += delegate
+            {
+                List<Form> lstForms = new List<Form>();
+                foreach (Form frm in Application.OpenForms)
+                {
+                    lstForms.Add(frm);
+                }
+                foreach (Form frm in lstForms)
+                {
+                    if (frm.Modal && !(frm is Splash) && !m_lstAnswered.Contains(frm))
+                    {
+                        m_lstAnswered.Add(frm);
+                        FieldInfo field = frm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        Messages.Add(field != null ? (string)field.GetValue(frm) : frm.Text);
+                        act(frm);
+                        foreach (string strButton in arrButtons)
+                        {
+                            foreach (Control ctl in frm.Controls)
+                            {
+                                if (ctl is Button && ctl.Text.Replace("&", "") == strButton)
+                                {
+                                    ((Button)ctl).PerformClick();
+                                    return;
+                                }
+                            }
+                        }
+                    }
+                }
+            };
+            m_tmr.Start();
+        }
+
+        /// <summary>
+        /// Types a file name into a file dialog.
+        /// </summary>
+        public static Action<Form> FileName(string strFile)
+        {
+            return delegate(Form frm)
+            {
+                foreach (Control ctl in frm.Controls)
+                {
+                    if (ctl is ComboBox && ((ComboBox)ctl).DropDownStyle == ComboBoxStyle.DropDown)
+                    {
+                        ctl.Text = strFile;
+                    }
+                }
+            };
+        }
+
+        public void Dispose()
+        {
+            m_tmr.Stop();
+            m_tmr.Dispose();
         }
     }
 }
