@@ -10,7 +10,7 @@ namespace StarProLite.Tests
     {
         public const string REFERENCE = "#\tPoint\tEasting\tNorthing\tReduced Level\r\n" +
             "C\tSTN1\t1000.0000\t2000.0000\t50.0000\t0.0001\t0.0001\t0.0001\r\n" +
-            "C\tPR1\t920.0415\t2000.0000\t47.4871\r\n";
+            "C\tPR1\t920.0395\t2000.0000\t47.4871\r\n";
 
         /// <summary>
         /// A main form showing project Site, whose reference file lists STN1 and PR1.
@@ -149,7 +149,7 @@ namespace StarProLite.Tests
             Assert.Equal(2, Points(frm).Items.Count);
             Assert.Equal("STN1", Points(frm).Items[0].Text);
             Assert.True(Points(frm).Items[0].Checked);
-            Assert.Equal("920.0415", Points(frm).Items[1].SubItems[3].Text);
+            Assert.Equal("920.0395", Points(frm).Items[1].SubItems[3].Text);
             Assert.False(Points(frm).Items[1].Checked);
             frm.Close();
         }
