@@ -14,16 +14,21 @@ namespace StarProLite.Tests
             "PR1\t920.0395\t2000.0000\t47.4871\t920.0425\t2000.0000\t47.4871\t3.0\t0.0\t0.0\r\n";
 
         /// <summary>
-        /// Project Site with one data file and one raw file in the input folder, in the Data Files
-        /// pane.
+        /// Project Site with one data file, one raw file in the input folder and the given reports,
+        /// in the given pane.
         /// </summary>
-        public static MainFrm OpenDataPane(int iPane)
+        public static MainFrm OpenDataPane(int iPane, params string[] arrReports)
         {
             MainFrm frm = ProjectTests.OpenSite();
             string strData = TestApp.StartupFile(Path.Combine("DataOut", "Site", "Data"));
             Directory.CreateDirectory(strData);
             File.WriteAllText(Path.Combine(strData, DATA), CONTENT);
             TestApp.CopyData("STN1_Site_2024-01-05_Cycle_1.rpd", TestApp.StartupFile("DataIn"));
+            foreach (string strReport in arrReports)
+            {
+                Directory.CreateDirectory(TestApp.StartupFile(Path.Combine("DataOut", "Site", "Reports")));
+                File.WriteAllText(TestApp.StartupFile(Path.Combine("DataOut", "Site", "Reports", strReport)), "");
+            }
 
             OutlookBar bar = TestApp.Get<OutlookBar>(frm, "outlookMain");
             TestApp.Call(bar, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 20, iPane * bar.ButtonHeight + 5, 0));

@@ -17,7 +17,7 @@ namespace StarProLite.Tests
         public void RefusesWrongLicenseFile()
         {
             TestApp.Clean();
-            File.WriteAllText(TestApp.StartupFile(Application.ProductName.ToLower() + ".msp"), "bm90IGEgbGljZW5zZQ==");
+            File.WriteAllText(TestApp.StartupFile(TestApp.PRODUCT + ".msp"), "bm90IGEgbGljZW5zZQ==");
             try
             {
                 Assert.False(LicenseFile.IsValid(false));

@@ -128,19 +128,23 @@ namespace StarProLite.Tests
         {
             MainFrm frm = ProjectTests.OpenSite();
             TestApp.Get<ToolStripMenuItem>(frm, "mnuStart").PerformClick();
+            FormClosingEventArgs args = new FormClosingEventArgs(CloseReason.UserClosing, false);
             using (ModalAnswer answer = new ModalAnswer("No"))
             {
-                frm.Close();
+                TestApp.Call(frm, "MainFrm_FormClosing", frm, args);
                 Assert.Equal("Are you sure you wish to quit the application?", answer.Messages[0]);
             }
-            Assert.False(frm.IsDisposed);
+            Assert.True(args.Cancel);
+            Assert.True(TestApp.Get<Timer>(frm, "tmrFile").Enabled);
 
+            args = new FormClosingEventArgs(CloseReason.UserClosing, false);
             using (new ModalAnswer("Yes"))
             {
-                frm.Close();
-                TestApp.WaitFor(() => frm.IsDisposed);
+                TestApp.Call(frm, "MainFrm_FormClosing", frm, args);
             }
+            Assert.False(args.Cancel);
             Assert.False(TestApp.Get<Timer>(frm, "tmrFile").Enabled);
+            frm.Close();
         }
 
         [Fact]

@@ -21,6 +21,11 @@ namespace StarProLite.Tests
     /// </summary>
     public static class TestApp
     {
+        /// <summary>
+        /// The program's own name, from which it names its licence and settings files.
+        /// </summary>
+        public static readonly string PRODUCT = ((AssemblyProductAttribute)Attribute.GetCustomAttribute(typeof(MainFrm).Assembly, typeof(AssemblyProductAttribute))).Product.ToLower();
+
         public static string StartupFile(string strName)
         {
             return Path.Combine(Application.StartupPath, strName);
@@ -35,17 +40,32 @@ namespace StarProLite.Tests
                     Directory.Delete(StartupFile(strFolder), true);
                 }
             }
-            foreach (string strFile in new string[] { Application.ProductName.ToLower() + ".msp", Application.ProductName.ToLower() + "_settings.txt" })
+            foreach (string strFile in new string[] { PRODUCT + ".msp", PRODUCT + "_settings.txt" })
             {
                 File.Delete(StartupFile(strFile));
             }
         }
 
+        /// <summary>
+        /// On each test thread, a window that no test answers is closed after a while, so that a
+        /// failing test cannot leave a modal window open.
+        /// </summary>
+        [ThreadStatic]
+        private static ModalAnswer m_ansFallback;
+
         public static MainFrm NewMainFrm()
         {
+            // As under Application.Run, the form's background workers report on its own thread.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            if (m_ansFallback == null)
+            {
+                m_ansFallback = new ModalAnswer(5000, "Cancel", "No", "OK");
+            }
             MainFrm frm = new MainFrm();
             frm.Show();
-            Application.DoEvents();
+            // The splash runs its own window on another thread; Mono's X11 driver is not safe with
+            // two threads at work, so the tests go on once it has closed.
+            WaitFor(() => !Get<System.ComponentModel.BackgroundWorker>(frm, "hSplash").IsBusy);
             return frm;
         }
 
@@ -118,10 +138,20 @@ namespace StarProLite.Tests
     {
         private System.Windows.Forms.Timer m_tmr = new System.Windows.Forms.Timer();
         private List<Form> m_lstAnswered = new List<Form>();
+        private List<Form> m_lstSeen = null;
         public List<string> Messages = new List<string>();
 
         public ModalAnswer(params string[] arrButtons) : this(delegate(Form frm) { }, arrButtons)
         {
+        }
+
+        /// <summary>
+        /// Answers only the windows that were already open at its previous tick.
+        /// </summary>
+        public ModalAnswer(int nInterval, params string[] arrButtons) : this(delegate(Form frm) { }, arrButtons)
+        {
+            m_tmr.Interval = nInterval;
+            m_lstSeen = new List<Form>();
         }
 
         public ModalAnswer(Action<Form> act, params string[] arrButtons)
@@ -138,6 +168,11 @@ namespace StarProLite.Tests
                 {
                     if (frm.Modal && !(frm is Splash) && !m_lstAnswered.Contains(frm))
                     {
+                        if (m_lstSeen != null && !m_lstSeen.Contains(frm))
+                        {
+                            m_lstSeen.Add(frm);
+                            continue;
+                        }
                         m_lstAnswered.Add(frm);
                         FieldInfo field = frm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                         Messages.Add(field != null ? (string)field.GetValue(frm) : frm.Text);
