@@ -125,7 +125,12 @@ namespace StarProLite.Tests
 
         public static object Call(object obj, string strName, params object[] args)
         {
-            return obj.GetType().GetMethod(strName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.FlattenHierarchy).Invoke(obj, args);
+            BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.FlattenHierarchy;
+            if (Array.IndexOf(args, null) >= 0)
+            {
+                return obj.GetType().GetMethod(strName, flags).Invoke(obj, args);
+            }
+            return obj.GetType().GetMethod(strName, flags, null, Array.ConvertAll(args, arg => arg.GetType()), null).Invoke(obj, args);
         }
     }
 
