@@ -61,6 +61,9 @@ namespace StarProLite
             outlookMain.SelectedButton = outlookMain.Buttons[0];
             ShowPaneProjectSettings();
 
+            // Mono lays the docked splitLeft out before its size is known and shrinks Panel2 to its
+            // minimum, so the minimum holds the three buttons that Panel2 shows.
+            splitLeft.Panel2MinSize = 3 * outlookMain.ButtonHeight + 5;
             splitLeft.SplitterDistance += 30;
             splitLeft.IsSplitterFixed = true;
 
@@ -134,6 +137,7 @@ namespace StarProLite
         {
             TreeNode nodeSelected = treeMain.SelectedNode;
             nodeSelected.Text = strName;
+            nodeSelected.Tag = string.Format("{0}\\Projects\\{1}.txt", Application.StartupPath, strName);
         }
 
         private void ShowPaneProjectSettings()

@@ -164,6 +164,7 @@ namespace StarProLite.Tests
             Assert.False(File.Exists(TestApp.StartupFile(Path.Combine("Projects", "Site.txt"))));
             Assert.Equal("Site2", ProjectNode(frm, 0).Text);
             Assert.Equal("Site2", Property(frm, "Name"));
+            Assert.Equal("STN1", frm.GetStations("Site2"));
             frm.Close();
         }
 

@@ -28,5 +28,22 @@ namespace StarProLite.Tests
             Assert.Equal(2, File.ReadAllLines(strFile).Length);
             File.Delete(strFile);
         }
+
+        [Fact]
+        public void SaveKeepsWhatAnotherObjectSavedMeanwhile()
+        {
+            string strFile = Path.GetTempFileName();
+            SettingsFile first = new SettingsFile(strFile);
+            SettingsFile second = new SettingsFile(strFile);
+            second.SetParam("distance_unit", "Meter");
+            second.Save();
+            first.SetParam("reference", "Site.ref");
+            first.Save();
+
+            SettingsFile reread = new SettingsFile(strFile);
+            Assert.Equal("Meter", reread.GetParam("distance_unit"));
+            Assert.Equal("Site.ref", reread.GetParam("reference"));
+            File.Delete(strFile);
+        }
     }
 }
