@@ -8,18 +8,18 @@ using System.Runtime.InteropServices;
 
 namespace Microsoft.Office.Interop.Excel
 {
-    public enum XlSaveAsAccessMode { xlNoChange = 1, xlShared = 2, xlExclusive = 3 }
+    public enum XlSaveAsAccessMode { xlExclusive = 3 }
     public enum XlBordersIndex { xlInsideVertical = 11, xlInsideHorizontal = 12 }
-    public enum XlBorderWeight { xlHairline = 1, xlThin = 2, xlThick = 4, xlMedium = -4138 }
+    public enum XlBorderWeight { xlThin = 2 }
     public enum XlChartType { xlLineMarkers = 65 }
     public enum XlRowCol { xlRows = 1, xlColumns = 2 }
     public enum XlAxisType { xlCategory = 1, xlValue = 2 }
-    public enum XlAxisGroup { xlPrimary = 1, xlSecondary = 2 }
+    public enum XlAxisGroup { xlPrimary = 1 }
     public enum XlTickMark { xlTickMarkNone = -4142 }
     public enum XlTickLabelPosition { xlTickLabelPositionLow = -4134 }
     public enum XlTickLabelOrientation { xlTickLabelOrientationUpward = -4171 }
     public enum XlLineStyle { xlContinuous = 1 }
-    public enum XlPageOrientation { xlPortrait = 1, xlLandscape = 2 }
+    public enum XlPageOrientation { xlLandscape = 2 }
 
     public interface Application
     {
