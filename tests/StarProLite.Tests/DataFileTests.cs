@@ -30,8 +30,7 @@ namespace StarProLite.Tests
                 File.WriteAllText(TestApp.StartupFile(Path.Combine("DataOut", "Site", "Reports", strReport)), "");
             }
 
-            OutlookBar bar = TestApp.Get<OutlookBar>(frm, "outlookMain");
-            TestApp.Call(bar, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 20, iPane * bar.ButtonHeight + 5, 0));
+            MainWindowTests.ClickOutlookButton(TestApp.Get<OutlookBar>(frm, "outlookMain"), iPane);
             TreeView tree = TestApp.Get<TreeView>(frm, "treeMain");
             tree.SelectedNode = tree.Nodes[0].Nodes[0];
             return frm;

@@ -8,7 +8,7 @@ namespace StarProLite.Tests
 {
     public class MainWindowTests
     {
-        private static void ClickOutlookButton(OutlookBar bar, int iButton)
+        public static void ClickOutlookButton(OutlookBar bar, int iButton)
         {
             TestApp.Call(bar, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 20, iButton * bar.ButtonHeight + bar.ButtonHeight / 2, 0));
         }
@@ -94,7 +94,7 @@ namespace StarProLite.Tests
         {
             TestApp.Clean();
             MainFrm frm = TestApp.NewMainFrm();
-            typeof(MainFrm).GetField("m_bGeneratingReport", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(frm, true);
+            TestApp.Set(frm, "m_bGeneratingReport", true);
             using (ModalAnswer answer = new ModalAnswer("OK"))
             {
                 TestApp.Get<ToolStripMenuItem>(frm, "mnuExit").PerformClick();
@@ -103,7 +103,7 @@ namespace StarProLite.Tests
             Application.DoEvents();
             Assert.False(frm.IsDisposed);
 
-            typeof(MainFrm).GetField("m_bGeneratingReport", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(frm, false);
+            TestApp.Set(frm, "m_bGeneratingReport", false);
             bool bClosed = false;
             frm.FormClosed += delegate { bClosed = true; };
             TestApp.Get<ToolStripMenuItem>(frm, "mnuExit").PerformClick();

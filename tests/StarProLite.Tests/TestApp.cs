@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -121,6 +120,11 @@ namespace StarProLite.Tests
         public static T Get<T>(object obj, string strName)
         {
             return (T)obj.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
+        }
+
+        public static void Set(object obj, string strName, object value)
+        {
+            obj.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(obj, value);
         }
 
         public static object Call(object obj, string strName, params object[] args)
