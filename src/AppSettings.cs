@@ -191,24 +191,36 @@ namespace StarProLite
 			this.txtInputPath.Text = this.txtInputPath.Text.TrimEnd("\\".ToCharArray());
 			if (!Directory.Exists(this.txtInputPath.Text))
 			{
-				Directory.CreateDirectory(this.txtInputPath.Text);
+				try
+				{
+					Directory.CreateDirectory(this.txtInputPath.Text);
+				}
+				catch
+				{
+				}
 			}
 			if (!Directory.Exists(this.txtInputPath.Text))
 			{
 				MessageBox.Show("Please browse for input file directory.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				btnInputPath_Click(sender, e);
+				btnInputPath_Click(this.btnInputPath, e);
 				return;
 			}
 
 			this.txtOutputPath.Text = this.txtOutputPath.Text.TrimEnd("\\".ToCharArray());
 			if (!Directory.Exists(this.txtOutputPath.Text))
 			{
-				Directory.CreateDirectory(this.txtOutputPath.Text);
+				try
+				{
+					Directory.CreateDirectory(this.txtOutputPath.Text);
+				}
+				catch
+				{
+				}
 			}
 			if (!Directory.Exists(this.txtOutputPath.Text))
 			{
 				MessageBox.Show("Please browse for output file directory.", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-				btnOutputPath_Click(sender, e);
+				btnOutputPath_Click(this.btnOutputPath, e);
 				return;
 			}
 

@@ -208,13 +208,16 @@ namespace StarProLite
                 foreach (string file in files)
                 {
                     // A file with the same name in the data-in folder is overwritten, and a failed
-                    // copy is skipped silently.
+                    // copy is reported and skipped.
                     string destination = string.Format("{0}\\{1}", m_frmMain.GetDataInFolder(), Path.GetFileName(file));
                     try
                     {
                         File.Copy(file, destination, true);
                     }
-                    catch { /* do nothing */ }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(string.Format("Could not import the file '{0}'.\r\n{1}", Path.GetFileName(file), ex.Message), m_frmMain.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    }
                 }
 
                 // Processing starts whenever any files were chosen, even if some or all of the

@@ -201,7 +201,7 @@ namespace StarProLite
 
         private void LoadCompanyName()
         {
-            RegistryKey onlineRegistry = Registry.ClassesRoot.OpenSubKey("RAPIDStarProLite", true);
+            RegistryKey onlineRegistry = Registry.ClassesRoot.OpenSubKey("RAPIDStarProLite");
             if (onlineRegistry != null)
             {
                 m_strCompanyName = (string)onlineRegistry.GetValue("CompanyName");
@@ -279,6 +279,10 @@ namespace StarProLite
                 {
                     string strName = Path.GetFileNameWithoutExtension(file.Name);
                     string[] arrData = strName.Split("_".ToCharArray());
+                    if (arrData.Length < 5)
+                    {
+                        continue;
+                    }
                     string strFilename = arrData[0];
                     string strDate = arrData[2];
                     string strCycle = arrData[3].Replace("Cycle", "Cycle ") + arrData[4];
@@ -494,7 +498,8 @@ namespace StarProLite
 
                 // Check data input path
                 if (!Directory.Exists(m_strInput))
-                {                    
+                {
+                    tmrFile.Enabled = true;
                     return;
                 }
              
@@ -545,7 +550,7 @@ namespace StarProLite
                 }
 
                 string[] arrEntry = strLine.Split("\t".ToCharArray());
-                if (arrEntry.Length < 11)
+                if (arrEntry.Length < 16)
                 {
                     continue;
                 }
@@ -795,7 +800,17 @@ namespace StarProLite
             int iReport = (int)arrData[1];
 
             Report report = new Report(m_strOutput, this);
-            report.GenerateReport(arrFiles, iReport);
+            try
+            {
+                report.GenerateReport(arrFiles, iReport);
+            }
+            catch (Exception ex)
+            {
+                this.Invoke(new MethodInvoker(delegate
+                {
+                    MessageBox.Show(string.Format("Could not generate the report.\r\n{0}", ex.Message), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }));
+            }
 
             if (!m_bCancelledReport)
             {
@@ -821,7 +836,13 @@ namespace StarProLite
             DirectoryInfo di = new DirectoryInfo(strFolder);
             FileInfo[] arrFiles = di.GetFiles(string.Format("{0}*.txt", strProjectName));
 
-            strProjectName = string.Format("{0}{1}", strProjectName, arrFiles.Length == 0 ? "" : Convert.ToString(arrFiles.Length + 1));
+            int nProject = arrFiles.Length;
+            while (nProject > 0 && File.Exists(string.Format("{0}\\{1}{2}.txt", strFolder, strProjectName, nProject + 1)))
+            {
+                nProject++;
+            }
+
+            strProjectName = string.Format("{0}{1}", strProjectName, nProject == 0 ? "" : Convert.ToString(nProject + 1));
 
             string strProjFile = string.Format("{0}\\{1}.txt", strFolder, strProjectName);
             SaveFile(strProjFile, "");
@@ -1053,12 +1074,12 @@ namespace StarProLite
                                     m_nDistanceUnit = 0;    // Meter
                                     strDistUnit = Program.DISTANCE_UNIT_METER;
                                 }
-                                else if (strHaVa.Contains("(ft)") || strDist.Contains("(m)"))
+                                else if (strHaVa.Contains("(ft)") || strDist.Contains("(ft)"))
                                 {
                                     m_nDistanceUnit = 1;    // Feet
                                     strDistUnit = Program.DISTANCE_UNIT_FEET;
                                 }
-                                else if (strHaVa.Contains("(in)") || strDist.Contains("(m)"))
+                                else if (strHaVa.Contains("(in)") || strDist.Contains("(in)"))
                                 {
                                     m_nDistanceUnit = 2;    // Inch
                                     strDistUnit = Program.DISTANCE_UNIT_INCH;
@@ -1450,8 +1471,9 @@ namespace StarProLite
                     {
                         File.Copy(file, strOut, true);
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        MessageBox.Show(string.Format("Could not import the file '{0}'.\r\n{1}", Path.GetFileName(file), ex.Message), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                 }
 
@@ -1645,7 +1667,7 @@ namespace StarProLite
                 string strFile = nodeSelected.Tag.ToString();
                 string strFolder = Path.GetDirectoryName(strFile);
 
-                Process.Start(strFolder, "explorer.exe");
+                Process.Start("explorer.exe", string.Format("\"{0}\"", strFolder));
             }
         }
 

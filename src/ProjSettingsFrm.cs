@@ -66,6 +66,7 @@ namespace StarProLite
                 projProps.Name = "";
                 projProps.Station = "";
                 projProps.ReferenceFile.ReferenceFile = "";
+                LoadProperties(projProps);
                 lstPoints.Items.Clear();
             }
         }

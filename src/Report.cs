@@ -42,6 +42,7 @@ namespace StarProLite
             string[] arrDisp;
             string strTriggers;
             int iHwnd;
+            Exception error = null;
 
             try
             {
@@ -157,8 +158,9 @@ namespace StarProLite
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                error = ex;
             }
 
             if (xlBook != null)
@@ -180,6 +182,9 @@ namespace StarProLite
             }
 
             GC.Collect();
+
+            if (error != null)
+                throw error;
 
             return strExcelFile;
         }
@@ -365,7 +370,7 @@ namespace StarProLite
                             arrTmp = Path.GetFileNameWithoutExtension(this.m_arrFiles[i - 1]).Split("_".ToCharArray());
                             DateTime dt = DateTime.Now;
                             DateTime tmpTime = new DateTime(dt.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 0);
-                            tmpTime = tmpTime.AddHours(((Convert.ToInt16(arrData[i, 1]) - 1) * (24 / iMax)));
+                            tmpTime = tmpTime.AddHours(((Convert.ToInt16(arrData[i, 1]) - 1) * (24.0 / iMax)));
 
                             arrData[i, 1] = string.Format("{0:HH:mm}", tmpTime);
                         }
@@ -822,6 +827,7 @@ namespace StarProLite
             XL._Workbook xlBook = null;
             XL.Worksheet xlSheet = null;
             XL.Range xlRange = null;
+            Exception error = null;
 
             try
             {
@@ -903,7 +909,10 @@ namespace StarProLite
                     Microsoft.Office.Interop.Excel.XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                     Type.Missing);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                error = ex;
+            }
 
             if (xlRange != null)
             {
@@ -928,12 +937,17 @@ namespace StarProLite
             {
                 xlApp.Workbooks.Close();
                 xlApp.Quit();
+                int iHwnd = xlApp.Hwnd;
                 Marshal.ReleaseComObject(xlApp);
                 xlApp = null;
 
+                KillExcel(iHwnd);
             }
 
             GC.Collect();
+
+            if (error != null)
+                throw error;
         }
 
         private void CheckAlarms(ref XL.Range xlRange, object objDx, object objDy, object objDz, string strTriggers, string strDisp)

@@ -49,6 +49,10 @@ namespace StarProLite
                 {
                     string strFileNoExt = Path.GetFileNameWithoutExtension(fileInfo.Name);
                     string[] arrName = strFileNoExt.Split("_".ToCharArray());
+                    if (arrName.Length < 5)
+                    {
+                        continue;
+                    }
 
                     string strStation = arrName[0];
                     string strCycle = arrName[3].Replace("Cycle", "Cycle ") + arrName[4];
@@ -297,8 +301,10 @@ namespace StarProLite
                     File.Delete(strFile);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(string.Format("Could not delete {0}.\r\n{1}", Path.GetFileName(strFile), ex.Message), m_frmMain.Text,
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -335,7 +341,7 @@ namespace StarProLite
                 try
                 {
                     string strPath = Path.GetDirectoryName(strFile);
-                    System.Diagnostics.Process.Start(strPath, "explorer.exe");
+                    System.Diagnostics.Process.Start("explorer.exe", string.Format("\"{0}\"", strPath));
                 }
                 catch
                 {

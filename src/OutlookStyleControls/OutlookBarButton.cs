@@ -175,7 +175,7 @@ namespace OutlookStyleControls
             //Disposes of the brush
             backgroundBrush.Dispose();
             //Draws the text
-            if (text.Length > 0)
+            if (!string.IsNullOrEmpty(text))
                 graphics.DrawString(this.Text, parent.Font, Brushes.Black, 36, y + Height/2 - parent.Font.Height / 2);
             //Paints the button's image
             if (image != null)

@@ -2,7 +2,8 @@
  * Stand-in for Microsoft Excel, the host program that Report.cs drives through COM. The interop
  * package is not to be had here and Mono has no COM, so this file only declares the types, members
  * and enums that Report.cs uses. Creating an ApplicationClass fails with a COMException, as on a
- * machine where Excel is not installed; Report.GenerateReport's own catch then ends the report.
+ * machine where Excel is not installed; Report.GenerateReport then ends the report, and the main
+ * window shows why.
  */
 using System.Runtime.InteropServices;
 

@@ -78,6 +78,23 @@ namespace StarProLite.Tests
         }
 
         [Fact]
+        public void OptionsWithAClearedPathAskForTheFolder()
+        {
+            TestApp.Clean();
+            using (AppSettings dlg = new AppSettings())
+            using (ModalAnswer answer = new ModalAnswer("Cancel", "OK"))
+            {
+                dlg.Show();
+                TestApp.Get<TextBox>(dlg, "txtInputPath").Text = "";
+                TestApp.Get<Button>(dlg, "btnOK").PerformClick();
+                Assert.Equal("Please browse for input file directory.", answer.Messages[0]);
+                Assert.Equal(2, answer.Messages.Count);
+            }
+
+            Assert.False(File.Exists(TestApp.StartupFile(TestApp.PRODUCT + "_settings.txt")));
+        }
+
+        [Fact]
         public void RefreshReloadsTheProjects()
         {
             TestApp.Clean();

@@ -54,6 +54,7 @@ namespace StarProLite.Tests
             MainFrm frm = OpenSiteWithR1();
             TestApp.CopyData(RAW, TestApp.StartupFile("DataIn"));
             File.Copy(DataIn(RAW), DataIn("STN1_Other_2024-01-06_Cycle_2.rpd"));
+            File.AppendAllText(DataIn(RAW), "9\t2024-01-06\t10:00:09\tSTN1\t2\tPR1\t1\t300.00000\t102.00000\t80.0000\t0\t0\r\n");
 
             TestApp.Get<ToolStripButton>(frm, "toolStart").PerformClick();
             Assert.Equal("Running...", TestApp.Get<ToolStripStatusLabel>(frm, "statStatus").Text);

@@ -113,6 +113,13 @@ namespace StarProLite.Tests
             Assert.True(File.Exists(TestApp.StartupFile(Path.Combine("Projects", "New Project2.txt"))));
             Assert.Equal("New Project", ProjectNode(frm, 0).Text);
             Assert.Equal("New Project2", ProjectNode(frm, 1).Text);
+
+            TestApp.Get<ToolStripMenuItem>(frm, "mnuNew").PerformClick();
+            File.WriteAllText(TestApp.StartupFile(Path.Combine("Projects", "New Project3.txt")), "stations=STN3");
+            File.Delete(TestApp.StartupFile(Path.Combine("Projects", "New Project2.txt")));
+            TestApp.Get<ToolStripMenuItem>(frm, "mnuNew").PerformClick();
+            Assert.Equal("stations=STN3", File.ReadAllText(TestApp.StartupFile(Path.Combine("Projects", "New Project3.txt"))));
+            Assert.Equal("New Project4", ProjectNode(frm, 3).Text);
             frm.Close();
         }
 

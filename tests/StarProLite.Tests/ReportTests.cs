@@ -69,15 +69,19 @@ namespace StarProLite.Tests
         }
 
         [Fact]
-        public void GenerateEndsAtExcelAndReturnsToReady()
+        public void GenerateTellsWhyExcelFailedAndReturnsToReady()
         {
             MainFrm frm = DataFileTests.OpenDataPane(2);
             DataFiles(frm).Items[0].Checked = true;
             bool bDone = false;
             TestApp.Get<System.ComponentModel.BackgroundWorker>(frm, "hFile").RunWorkerCompleted += delegate { bDone = true; };
-            TestApp.Get<Button>(Pane(frm), "btnGenerate").PerformClick();
+            using (ModalAnswer answer = new ModalAnswer("OK"))
+            {
+                TestApp.Get<Button>(Pane(frm), "btnGenerate").PerformClick();
+                TestApp.WaitFor(() => bDone && TestApp.Get<Button>(Pane(frm), "btnGenerate").Enabled);
+                Assert.Equal("Could not generate the report.\r\nMicrosoft Excel is not available on this machine.", answer.Messages[0]);
+            }
 
-            TestApp.WaitFor(() => bDone && TestApp.Get<Button>(Pane(frm), "btnGenerate").Enabled);
             Assert.Equal("Ready", TestApp.Get<ToolStripStatusLabel>(frm, "statStatus").Text);
             Assert.False(TestApp.Get<ToolStripMenuItem>(frm, "mnuCancelReport").Enabled);
             Assert.Empty(ReportList(frm).Items);
