@@ -9,8 +9,6 @@ using System.Text;
 using Microsoft.Win32;
 using System.Windows.Forms;
 
-using StarProLite;
-
 namespace StarProLite
 {
     public partial class MainFrm : Form
@@ -201,10 +199,10 @@ namespace StarProLite
 
         private void LoadCompanyName()
         {
-            RegistryKey onlineRegistry = Registry.ClassesRoot.OpenSubKey("RAPIDStarProLite");
-            if (onlineRegistry != null)
+            RegistryKey keyProduct = Registry.ClassesRoot.OpenSubKey("RAPIDStarProLite");
+            if (keyProduct != null)
             {
-                m_strCompanyName = (string)onlineRegistry.GetValue("CompanyName");
+                m_strCompanyName = (string)keyProduct.GetValue("CompanyName");
             }
         }
 
@@ -232,12 +230,7 @@ namespace StarProLite
 
             foreach(FileInfo file in arrFiles)
             {
-                SettingsFile parser = new SettingsFile(file.FullName);
-
                 string strName = Path.GetFileNameWithoutExtension(file.Name);
-
-                string strAngle_unit = parser.GetParam("directions");
-                string strDist_unit = parser.GetParam("stations");
 
                 TreeNode nodeProj = new TreeNode(strName, 0, 0);
                 nodeProj.Tag = file.FullName;
@@ -303,7 +296,7 @@ namespace StarProLite
             }
         }
 
-        public string[] SplitSpace(string strData)
+        public string[] SplitTabs(string strData)
         {
             string strVal = strData.Trim("\t".ToCharArray());
             return strVal.Split("\t".ToCharArray());
@@ -335,7 +328,6 @@ namespace StarProLite
                 else
                 {
                     strProject = nodeProj.Text;
-                    string strName = e.Node.Text;
                     strFile = e.Node.Tag.ToString();
                 }
 
@@ -373,8 +365,7 @@ namespace StarProLite
                     if (File.Exists(strFile))
                     {
                         SettingsFile parser = new SettingsFile(strFile);
-                        string strStns = parser.GetParam("stations");
-                        return strStns;
+                        return parser.GetParam("stations");
                     }
                 }
             }
@@ -684,8 +675,8 @@ namespace StarProLite
             }
 
             {
-                string strFile2 = string.Format("{0}\\{1}\\Data\\{2}.dat", m_strOutput, strProject, Path.GetFileNameWithoutExtension(strFile));
-                SaveFile(strFile2, strData);
+                string strDataFile = string.Format("{0}\\{1}\\Data\\{2}.dat", m_strOutput, strProject, Path.GetFileNameWithoutExtension(strFile));
+                SaveFile(strDataFile, strData);
 
                 string strRawFolder = string.Format("{0}\\{1}\\Raw", m_strOutput, strProject);
                 if (!Directory.Exists(strRawFolder))
@@ -693,8 +684,8 @@ namespace StarProLite
                     Directory.CreateDirectory(strRawFolder);
                 }
 
-                string strFile3 = string.Format("{0}\\{1}", strRawFolder, Path.GetFileName(strFile));
-                MoveFile(strFile, strFile3);
+                string strRawFile = string.Format("{0}\\{1}", strRawFolder, Path.GetFileName(strFile));
+                MoveFile(strFile, strRawFile);
             }
         }
 
@@ -990,8 +981,8 @@ namespace StarProLite
 
         public void UpdateReferenceFile(string strProject, string strFile, ReferenceFileOptions refFileOp)
         {
-            object[] o = { strProject, strFile, refFileOp };
-            hRef.RunWorkerAsync(o);
+            object[] arrArgs = { strProject, strFile, refFileOp };
+            hRef.RunWorkerAsync(arrArgs);
         }
 
         private void hRef_DoWork(object sender, DoWorkEventArgs e)
@@ -1004,10 +995,10 @@ namespace StarProLite
             {
             }
 
-            object[] o = (object[])e.Argument;
-            string strProject = (string)o[0];
-            string strFile = (string)o[1];
-            ReferenceFileOptions refFileOp = (ReferenceFileOptions)o[2];
+            object[] arrArgs = (object[])e.Argument;
+            string strProject = (string)arrArgs[0];
+            string strFile = (string)arrArgs[1];
+            ReferenceFileOptions refFileOp = (ReferenceFileOptions)arrArgs[2];
 
             ProcessReferenceFile(strProject, strFile, refFileOp);
 
@@ -1045,7 +1036,7 @@ namespace StarProLite
                 for (int i = 0; i < arrLine.Length; i++)
                 {
                     string strLine = arrLine[i];
-                    arrData = SplitSpace(strLine);
+                    arrData = SplitTabs(strLine);
 
                     if (Path.GetExtension(file) == ".rpd" && arrData.Length > 15)
                     {
@@ -1055,7 +1046,7 @@ namespace StarProLite
                             if (strLine.Contains("Epoch"))
                             {
                                 string strAngle = arrData[7];
-                                string strHaVa = arrData[9];
+                                string strSd = arrData[9];
                                 string strDist = arrData[13];
 
                                 if (strAngle.Contains("(gons)"))
@@ -1069,17 +1060,17 @@ namespace StarProLite
                                     strAngleUnit = Program.ANGLE_UNIT_DMS;
                                 }
 
-                                if (strHaVa.Contains("(m)") || strDist.Contains("(m)"))
+                                if (strSd.Contains("(m)") || strDist.Contains("(m)"))
                                 {
                                     m_nDistanceUnit = 0;    // Meter
                                     strDistUnit = Program.DISTANCE_UNIT_METER;
                                 }
-                                else if (strHaVa.Contains("(ft)") || strDist.Contains("(ft)"))
+                                else if (strSd.Contains("(ft)") || strDist.Contains("(ft)"))
                                 {
                                     m_nDistanceUnit = 1;    // Feet
                                     strDistUnit = Program.DISTANCE_UNIT_FEET;
                                 }
-                                else if (strHaVa.Contains("(in)") || strDist.Contains("(in)"))
+                                else if (strSd.Contains("(in)") || strDist.Contains("(in)"))
                                 {
                                     m_nDistanceUnit = 2;    // Inch
                                     strDistUnit = Program.DISTANCE_UNIT_INCH;
@@ -1230,35 +1221,35 @@ namespace StarProLite
                 {
                     try
                     {
-                        string[] arrData = SplitSpace(arrLine[i]);
+                        string[] arrData = SplitTabs(arrLine[i]);
 
                         if (arrData.Length > 15 && arrLine[i].Trim() != "" && !arrLine[i].Contains("Epoch"))
                         {
-                            double lAngle = Convert.ToDouble(FormatAngleFromData(arrData[7]));
+                            double lHa = Convert.ToDouble(FormatAngleFromData(arrData[7]));
 
-                            double lHaVa = Convert.ToDouble(FormatAngleFromData(arrData[8]));
+                            double lVa = Convert.ToDouble(FormatAngleFromData(arrData[8]));
 
-                            double lDist = Convert.ToDouble(FormatDistanceToMeter(arrData[9]));
-                            double lSta_E = Convert.ToDouble(FormatDistanceToMeter(arrData[13]));
-                            double lSta_N = Convert.ToDouble(FormatDistanceToMeter(arrData[14]));
-                            double lSta_RL = Convert.ToDouble(FormatDistanceToMeter(arrData[15]));
+                            double lSd = Convert.ToDouble(FormatDistanceToMeter(arrData[9]));
+                            double lPtE = Convert.ToDouble(FormatDistanceToMeter(arrData[13]));
+                            double lPtN = Convert.ToDouble(FormatDistanceToMeter(arrData[14]));
+                            double lPtRl = Convert.ToDouble(FormatDistanceToMeter(arrData[15]));
 
-                            if (lHaVa > 200)
+                            if (lVa > 200)
                             {
-                                lHaVa = 400 - lHaVa;
+                                lVa = 400 - lVa;
 
-                                if (lAngle < 200)
+                                if (lHa < 200)
                                 {
-                                    lAngle += 200;
+                                    lHa += 200;
                                 }
                                 else
                                 {
-                                    lAngle -= 200;
+                                    lHa -= 200;
                                 }
                             }
 
                             m_iCnt += 1;
-                            CalcStnPos(lAngle, lHaVa, lDist, lSta_E, lSta_N, lSta_RL);
+                            CalcStnPos(lHa, lVa, lSd, lPtE, lPtN, lPtRl);
                         }
                     }
                     catch

@@ -81,12 +81,12 @@ namespace StarProLite
             // The hidden Rotation Angle and Alarm Triggers columns (width zero) copy the first row
             // already listed, so a reload carries those values to every new row. With an empty
             // list, these defaults are used.
-            string strAngle = "0.0000";
-            string strDistance = "3.0 / 4.0 / 5.0";
+            string strRotationAngle = "0.0000";
+            string strAlarmTriggers = "3.0 / 4.0 / 5.0";
             if(lstPoints.Items.Count > 0)
             {
-                strAngle = lstPoints.Items[0].SubItems[colRotationAngle.Index].Text;
-                strDistance = lstPoints.Items[0].SubItems[colAlarmTriggers.Index].Text;
+                strRotationAngle = lstPoints.Items[0].SubItems[colRotationAngle.Index].Text;
+                strAlarmTriggers = lstPoints.Items[0].SubItems[colAlarmTriggers.Index].Text;
             }
 
             lstPoints.BeginUpdate();
@@ -109,12 +109,12 @@ namespace StarProLite
                                 // gives fewer than five fields throws on the index, and the catch
                                 // drops only that line. A row with more than five fields starts
                                 // checked.
-                                string[] aParam = m_frmMain.SplitSpace(strData);
+                                string[] aParam = m_frmMain.SplitTabs(strData);
                                 ListViewItem lvi = new ListViewItem();
                                 lvi.Checked = (aParam.Length > 5);
                                 lvi.Text = aParam[1];
-                                lvi.SubItems.Add(strAngle);
-                                lvi.SubItems.Add(strDistance);
+                                lvi.SubItems.Add(strRotationAngle);
+                                lvi.SubItems.Add(strAlarmTriggers);
                                 lvi.SubItems.Add(aParam[2]);
                                 lvi.SubItems.Add(aParam[3]);
                                 lvi.SubItems.Add(aParam[4]);
