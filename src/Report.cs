@@ -40,7 +40,7 @@ namespace StarProLite
             string[] arrTmp;
             string strProjectFile, strDisplay;
             string[] arrDisp;
-            string strTriggers;
+            string strDistUnit;
             int iHwnd;
             Exception error = null;
 
@@ -62,12 +62,12 @@ namespace StarProLite
 
                 strDisplay = "dE,dN,dRL";
                 arrDisp = strDisplay.Split(",".ToCharArray());
-                strTriggers = m_fSettings.GetParam("distance_unit");
-                if (strTriggers == Program.DISTANCE_UNIT_METER)
+                strDistUnit = m_fSettings.GetParam("distance_unit");
+                if (strDistUnit == Program.DISTANCE_UNIT_METER)
                     m_nDistanceUnit = 0;
-                else if (strTriggers == Program.DISTANCE_UNIT_FEET)
+                else if (strDistUnit == Program.DISTANCE_UNIT_FEET)
                     m_nDistanceUnit = 1;
-                else if (strTriggers == Program.DISTANCE_UNIT_INCH)
+                else if (strDistUnit == Program.DISTANCE_UNIT_INCH)
                     m_nDistanceUnit = 2;
 
                 GC.Collect();
@@ -132,13 +132,13 @@ namespace StarProLite
                     return "";
                 }
 
-                strProjectFile = string.Format("{0}\\{1}\\Reports", this.m_strOutput, this.m_strProject);
-                if (!Directory.Exists(strProjectFile))
-                    Directory.CreateDirectory(strProjectFile);
+                string strReportFolder = string.Format("{0}\\{1}\\Reports", this.m_strOutput, this.m_strProject);
+                if (!Directory.Exists(strReportFolder))
+                    Directory.CreateDirectory(strReportFolder);
 
-                strDisplay = string.Format("{0:yyyyMMddHHmmss}", DateTime.Now);
-                strDisplay = string.Format("{0}_{1}_{2}_{3}_{4}.xls", this.m_strProject, strStart, strFinish, strReport, strDisplay);
-                string strFile = string.Format("{0}\\{1}", strProjectFile, strDisplay);
+                string strStamp = string.Format("{0:yyyyMMddHHmmss}", DateTime.Now);
+                string strName = string.Format("{0}_{1}_{2}_{3}_{4}.xls", this.m_strProject, strStart, strFinish, strReport, strStamp);
+                string strFile = string.Format("{0}\\{1}", strReportFolder, strName);
 
                 try
                 {
@@ -237,44 +237,41 @@ namespace StarProLite
         {
             int iProcessId = 0;
             GetWindowThreadProcessId(new IntPtr(xlHwnd), out iProcessId);
-            Process[] p = Process.GetProcessesByName("excel");
+            Process[] arrProcesses = Process.GetProcessesByName("excel");
 
-            foreach (Process proc in p)
+            foreach (Process proc in arrProcesses)
             {
                 if (proc.Id == iProcessId)
                     proc.Kill();
             }
-
-            p = null;
         }
 
         private string ExportData(ref XL.Application xlApp, ref XL._Workbook xlBook, string strDisp)
         {
             string[] arrTmp, arrAvg;
-            string[] arrDatas = File.ReadAllLines(this.m_arrFiles[0]);
-            string strDate = "";
+            string[] arrLines = File.ReadAllLines(this.m_arrFiles[0]);
+            string strLastDate = "";
             string strDates = "";
-            int iCols = arrDatas.Length - 1;
+            int iCols = arrLines.Length - 1;
             int iCount = 0;
             int iCnt = 2;
             int iMax = 4;
             int iRow = iCnt;
             object[,] arrData;
-            double dTmp = 0;
             int iIndx = 0;
             XL.Worksheet xlSheet = null;
             XL.Range xlRange = null;
-            string strP = "";
-            string strTmp, strC, strD, strName;
+            string strStations = "";
+            string strTmp, strCycle, strDate, strName;
 
             arrData = new object[this.m_arrFiles.Length + 7, iCols + 2];
 
             arrData[iCount, 0] = "Date";
             arrData[iCount, 1] = "Cycle";
 
-            for (int i = 1; i < arrDatas.Length; i++)
+            for (int i = 1; i < arrLines.Length; i++)
             {
-                arrTmp = arrDatas[i].Split(new char[] { });
+                arrTmp = arrLines[i].Split(new char[] { });
                 arrData[iCount, iCnt++] = arrTmp[0];
                 iRow++;
             }
@@ -285,20 +282,20 @@ namespace StarProLite
                 strTmp = Path.GetFileNameWithoutExtension(this.m_arrFiles[i]);
                 arrTmp = strTmp.Split("_".ToCharArray());
 
-                if (!strP.Contains(arrTmp[0]))
-                    strP = strP + (strP == "" ? "" : ",") + arrTmp[0];
+                if (!strStations.Contains(arrTmp[0]))
+                    strStations = strStations + (strStations == "" ? "" : ",") + arrTmp[0];
 
-                strC = arrTmp[4];
-                strD = string.Format("{0:dd} {0:MMM} {0:yyyy}", Convert.ToDateTime(arrTmp[2]));
-                if (iMax < Convert.ToUInt16(strC))
-                    iMax = Convert.ToUInt16(strC);
+                strCycle = arrTmp[4];
+                strDate = string.Format("{0:dd} {0:MMM} {0:yyyy}", Convert.ToDateTime(arrTmp[2]));
+                if (iMax < Convert.ToUInt16(strCycle))
+                    iMax = Convert.ToUInt16(strCycle);
 
-                arrData[iCount, 1] = strC;
-                strDates += string.Format("{0} - {1},", strD, strC);
-                if (strDate != strD)
+                arrData[iCount, 1] = strCycle;
+                strDates += string.Format("{0} - {1},", strDate, strCycle);
+                if (strLastDate != strDate)
                 {
-                    arrData[iCount, 0] = strD;
-                    strDate = strD;
+                    arrData[iCount, 0] = strDate;
+                    strLastDate = strDate;
                 }
 
                 iIndx = 7;
@@ -311,12 +308,12 @@ namespace StarProLite
                     case "dRL": iIndx = 9; break;
                 }
 
-                arrDatas = File.ReadAllLines(this.m_arrFiles[i]);
-                for (int j = 1; j < arrDatas.Length; j++)
+                arrLines = File.ReadAllLines(this.m_arrFiles[i]);
+                for (int j = 1; j < arrLines.Length; j++)
                 {
                     try
                     {
-                        arrTmp = arrDatas[j].Split(new char[] { });
+                        arrTmp = arrLines[j].Split(new char[] { });
                         for (int k = iCnt; k < iRow; k++)
                         {
                             strName = Convert.ToString(arrData[0, k]);
@@ -349,8 +346,6 @@ namespace StarProLite
 
                         for (int j = 0; j < arrLims.Length; j++)
                         {
-                            dTmp = Convert.ToDouble(arrLims[j].Trim());
-
                             if (i == 2)
                                 arrData[iCount, 0] = "";
                             arrData[iCount++, i] = "";
@@ -442,14 +437,14 @@ namespace StarProLite
             {
                 case 0:
                     arrAvg = GetAverage(ref xlApp, ref xlBook, ref arrData, strDisp, iCount, iCols);
-                    DrawChart(ref xlBook, strP, strPrisms, strDisp, string.Format("B{0}", iCount + 3), arrAvg.Length + 7, iCols, iMax, null);
+                    DrawChart(ref xlBook, strStations, strPrisms, strDisp, string.Format("B{0}", iCount + 3), arrAvg.Length + 7, iCols, iMax, null);
                     break;
                 case 1:
                     arrTmp = strDates.TrimEnd(",".ToCharArray()).Split(",".ToCharArray());
-                    DrawChart(ref xlBook, strP, strPrisms, strDisp, "D2", iCount, iCols - 2, iMax, arrTmp);
+                    DrawChart(ref xlBook, strStations, strPrisms, strDisp, "D2", iCount, iCols - 2, iMax, arrTmp);
                     break;
                 case 2:
-                    DrawChart(ref xlBook, strP, strPrisms, strDisp, "B2", iCount, iCols, iMax, null);
+                    DrawChart(ref xlBook, strStations, strPrisms, strDisp, "B2", iCount, iCols, iMax, null);
                     break;
             }
 
@@ -489,11 +484,11 @@ namespace StarProLite
         {
             string strAvg = "";
             string strCol = "";
-            double dMax = 0.0;
+            double dSum = 0.0;
             double dAvg = 0;
-            int iMinus = 0;
-            int iMaxN = 0;
-            int iMax = 0;
+            int iAvgFirstRow = 0;
+            int iSumCnt = 0;
+            int iAvgRow = 0;
 
             for (int row = 1; row < iRowCnt; row++)
             {
@@ -525,7 +520,6 @@ namespace StarProLite
 
                     for (int k = 0; k < arrLimits.Length; k++)
                     {
-                        Convert.ToDouble(arrLimits[k].Trim());
                         arrAvgs[iSum, 0] = "";
                         arrAvgs[iSum++, i] = "";
                         arrAvgs[iSum, 0] = "";
@@ -535,24 +529,24 @@ namespace StarProLite
 
                 for (int i = 2; i < iColCnt; i++)
                 {
-                    dMax = 0;
-                    iMaxN = 0;
-                    iMax = 0;
+                    dSum = 0;
+                    iSumCnt = 0;
+                    iAvgRow = 0;
                     for (int r = 1; r < iRowCnt; r++)
                     {
                         if (arrData[r, 0] != null)
                         {
                             if (arrData[r, 0].ToString() != "")
                             {
-                                if (iMaxN > 0)
+                                if (iSumCnt > 0)
                                 {
-                                    dAvg = Convert.ToDouble(dMax / iMaxN);
-                                    double dValue3 = dAvg >= 0 ? 0.05 : 0.95;
-                                    arrAvgs[iMax, i] = string.Format("=PERCENTILE(R{1}C{0}:R{2}C{0}, {3})", i + 2, r - iMaxN + 2, r + 1, dValue3);
+                                    dAvg = dSum / iSumCnt;
+                                    double dPercentile = dAvg >= 0 ? 0.05 : 0.95;
+                                    arrAvgs[iAvgRow, i] = string.Format("=PERCENTILE(R{1}C{0}:R{2}C{0}, {3})", i + 2, r - iSumCnt + 2, r + 1, dPercentile);
                                 }
-                                dMax = 0;
-                                iMaxN = 0;
-                                iMax++;
+                                dSum = 0;
+                                iSumCnt = 0;
+                                iAvgRow++;
                             }
                         }
 
@@ -563,20 +557,20 @@ namespace StarProLite
                                 dVal = Convert.ToDouble(arrData[r, i]);
                         }
 
-                        dMax = dMax + dVal;
-                        iMaxN++;
+                        dSum = dSum + dVal;
+                        iSumCnt++;
                     }
 
-                    if (iMaxN > 0)
+                    if (iSumCnt > 0)
                     {
-                        dAvg = Convert.ToDouble(dMax / iMaxN);
-                        double dValue3 = dAvg >= 0 ? 0.05 : 0.95;
+                        dAvg = dSum / iSumCnt;
+                        double dPercentile = dAvg >= 0 ? 0.05 : 0.95;
                         int iC = iRowCnt - 1;
-                        arrAvgs[iMax, i] = string.Format("=PERCENTILE(R{1}C{0}:R{2}C{0}, {3})", i + 2, iC - iMaxN + 3, iC + 2, dValue3);
+                        arrAvgs[iAvgRow, i] = string.Format("=PERCENTILE(R{1}C{0}:R{2}C{0}, {3})", i + 2, iC - iSumCnt + 3, iC + 2, dPercentile);
                     }
 
-                    iMinus = iRowCnt + 4;
-                    strCol = string.Format("R{1}C{0}:R{2}C{0}", i + 2, iMinus, iMinus + arrAvg.Length - 1);
+                    iAvgFirstRow = iRowCnt + 4;
+                    strCol = string.Format("R{1}C{0}:R{2}C{0}", i + 2, iAvgFirstRow, iAvgFirstRow + arrAvg.Length - 1);
                     arrAvgs[iSum, i] = string.Format("=IF(MAX({0})<=0,0,MAX({0}))", strCol);
                     arrAvgs[iSum + 1, i] = string.Format("=IF(MIN({0})>=0,0,MIN({0}))", strCol);
                 }
@@ -696,11 +690,11 @@ namespace StarProLite
             XL.Worksheet xlSheet = null;
             XL.Range xlRange = null;
 
-            string[] arrTmp1 = Path.GetFileNameWithoutExtension(this.m_arrFiles[0]).Split("_".ToCharArray());
-            string strStart1 = string.Format("{0:dd} {0:MMM} {0:yy}", Convert.ToDateTime(arrTmp1[2]));
+            string[] arrName = Path.GetFileNameWithoutExtension(this.m_arrFiles[0]).Split("_".ToCharArray());
+            string strFromDate = string.Format("{0:dd} {0:MMM} {0:yy}", Convert.ToDateTime(arrName[2]));
             int iCnt = this.m_arrFiles.Length - 1;
-            arrTmp1 = Path.GetFileNameWithoutExtension(this.m_arrFiles[iCnt]).Split("_".ToCharArray());
-            string strStart2 = string.Format("{0:dd} {0:MMM} {0:yy}", Convert.ToDateTime(arrTmp1[2]));
+            arrName = Path.GetFileNameWithoutExtension(this.m_arrFiles[iCnt]).Split("_".ToCharArray());
+            string strToDate = string.Format("{0:dd} {0:MMM} {0:yy}", Convert.ToDateTime(arrName[2]));
 
             try
             {
@@ -718,7 +712,7 @@ namespace StarProLite
                 xlChart.Legend.Border.Color = ColorTranslator.ToOle(Color.Gray);
 
                 xlChart.HasTitle = true;
-                xlChart.ChartTitle.Caption = string.Format("Changes in {0}\n{1} [{2} to {3}]", strDisp.Substring(1, 1).ToUpper(), strPrisms, strStart1, strStart2);
+                xlChart.ChartTitle.Caption = string.Format("Changes in {0}\n{1} [{2} to {3}]", strDisp.Substring(1, 1).ToUpper(), strPrisms, strFromDate, strToDate);
                 xlChart.ChartTitle.Font.Name = "Arial";
                 xlChart.ChartTitle.Font.Size = 10;
                 xlChart.ChartTitle.Font.Bold = false;
@@ -786,16 +780,16 @@ namespace StarProLite
                     {
                         for (int i = 0; i < arrDates.Length; i++)
                         {
-                            XL.Series s = (XL.Series)xlChart.SeriesCollection(i + 1);
-                            s.Name = arrDates[i];
+                            XL.Series xlSeries = (XL.Series)xlChart.SeriesCollection(i + 1);
+                            xlSeries.Name = arrDates[i];
                         }
                     }
 
-                    int cRW = iRowCnt - 6;
+                    int iLimitSeries = iRowCnt - 6;
                     for (int j = 5; j >= 0; j--)
                     {
-                        XL.Series s = (XL.Series)xlChart.SeriesCollection(cRW + j);
-                        s.Delete();
+                        XL.Series xlSeries = (XL.Series)xlChart.SeriesCollection(iLimitSeries + j);
+                        xlSeries.Delete();
                     }
                 }
 
@@ -841,14 +835,13 @@ namespace StarProLite
 
                 xlBook.Worksheets[1].Name = Path.GetFileNameWithoutExtension(strFile).Replace("_", " ");
 
-                string strTmp = Path.GetFileName(strFile);
-                string[] arrFile = strTmp.Split("_".ToCharArray());
+                string[] arrFile = Path.GetFileName(strFile).Split("_".ToCharArray());
 
                 this.m_strProject = arrFile[0];
                 string strProjectFile = string.Format("{0}\\Projects\\{1}.txt", Application.StartupPath, this.m_strProject);
                 m_fSettings = new SettingsFile(strProjectFile);
 
-                string strDist = m_fSettings.GetParam("directions");
+                string strDirections = m_fSettings.GetParam("directions");
 
                 m_fSettings = new SettingsFile(Path.ChangeExtension(strProjectFile, ".pts"));
 
@@ -895,7 +888,7 @@ namespace StarProLite
                     {
                         arrFile = m_fSettings.GetParam(strPrism).Split(",".ToCharArray());
                         if (arrFile.Length > 1)
-                            CheckAlarms(ref xlRange, arrData[i, 10], arrData[i, 11], arrData[i, 12], arrFile[1], strDist);
+                            CheckAlarms(ref xlRange, arrData[i, 10], arrData[i, 11], arrData[i, 12], arrFile[1], strDirections);
                     }
                     else
                         xlRange.Interior.Color = ColorTranslator.ToOle(Color.LightGray);
