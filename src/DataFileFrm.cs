@@ -74,18 +74,18 @@ namespace StarProLite
 
                 DirectoryInfo dir = new DirectoryInfo(m_strInput);
 
-                string stations = m_frmMain.GetStations(m_strProject);
+                string strStations = m_frmMain.GetStations(m_strProject);
                 // Only the part before "=" in each comma-separated entry is used. For example,
                 // station "A1=x" and project "P" give the pattern "A1_P*.rpd".
-                string[] arrstation = stations.Split(",".ToCharArray());
-                string[] arrS;
-                FileInfo[] fi;
+                string[] arrStations = strStations.Split(",".ToCharArray());
+                string[] arrStation;
+                FileInfo[] arrFiles;
 
-                foreach (string station in arrstation)
+                foreach (string strStation in arrStations)
                 {
-                    arrS = station.Split("=".ToCharArray());
-                    fi = dir.GetFiles(string.Format("{0}_{1}*.rpd", arrS[0], m_strProject));
-                    foreach (FileInfo file in fi)
+                    arrStation = strStation.Split("=".ToCharArray());
+                    arrFiles = dir.GetFiles(string.Format("{0}_{1}*.rpd", arrStation[0], m_strProject));
+                    foreach (FileInfo file in arrFiles)
                     {
                         // ListCycle ignores a path already listed, so a file matched by two
                         // station entries appears once.
@@ -107,13 +107,13 @@ namespace StarProLite
             if (File.Exists(strDataFile))
             {
                 string[] lines = File.ReadAllLines(strDataFile);
-                foreach (string str in lines)
+                foreach (string strLine in lines)
                 {
                     // Lines containing "Easting" are treated as headers and skipped.
-                    if (!str.Contains("Easting"))
+                    if (!strLine.Contains("Easting"))
                     {
                         // Empty entries are dropped, so repeated tabs do not shift the columns.
-                        string[] val = str.Split("\t".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                        string[] val = strLine.Split("\t".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                         // Lines with fewer than ten fields are skipped; fields past the tenth are
                         // ignored.
                         if (val.Length >= 10)
@@ -147,8 +147,8 @@ namespace StarProLite
         {
             try
             {
-                string fn = Path.GetFileNameWithoutExtension(strFile);
-                string[] arr = fn.Split("_".ToCharArray());
+                string strName = Path.GetFileNameWithoutExtension(strFile);
+                string[] arrName = strName.Split("_".ToCharArray());
 
                 foreach (ListViewItem lvi in lstInputFiles.Items)
                 {
@@ -162,16 +162,16 @@ namespace StarProLite
                 // If no part equals "cycle" (in any case), index 3 is used. For "A1_P_X_Cycle_2",
                 // "Cycle" is found at index 3, giving the title "X : Cycle 2".
                 int nCycleIndex = 3;
-                for (int i = 0; i < arr.Length; i++)
+                for (int i = 0; i < arrName.Length; i++)
                 {
-                    if (arr[i].ToLower() == "cycle")
+                    if (arrName[i].ToLower() == "cycle")
                     {
                         nCycleIndex = i;
                         break;
                     }
                 }
 
-                string strGroupTitle = string.Format("{0} : Cycle {1}", arr[nCycleIndex - 1], arr[nCycleIndex + 1]);
+                string strGroupTitle = string.Format("{0} : Cycle {1}", arrName[nCycleIndex - 1], arrName[nCycleIndex + 1]);
 
                 // Runs before the file is read below.
                 m_frmMain.ConvertEncodingToAnsi(strFile);
@@ -329,21 +329,21 @@ namespace StarProLite
 
         private void OpenRawFile(ListViewItem lvItem)
         {
-            string fn = lvItem.Tag.ToString();
+            string strFile = lvItem.Tag.ToString();
 
-            if (File.Exists(fn))
+            if (File.Exists(strFile))
             {
                 try
                 {
                     // The extension check is case-sensitive, so only lowercase ".xls" and ".rpd"
                     // open in Excel; all other files open in Notepad.
-                    if (Path.GetExtension(fn) == ".xls" || Path.GetExtension(fn) == ".rpd")
+                    if (Path.GetExtension(strFile) == ".xls" || Path.GetExtension(strFile) == ".rpd")
                     {
-                        Process.Start("excel.exe", string.Format("\"{0}\"", Path.GetFullPath(fn)));
+                        Process.Start("excel.exe", string.Format("\"{0}\"", Path.GetFullPath(strFile)));
                     }
                     else
                     {
-                        Process.Start("notepad.exe", string.Format("\"{0}\"", fn));
+                        Process.Start("notepad.exe", string.Format("\"{0}\"", strFile));
                     }
                 }
                 catch { /* do nothing */ }
@@ -356,13 +356,13 @@ namespace StarProLite
         /// </summary>
         private void DeleteRawFile(ListViewItem lvItem)
         {
-            string fn = lvItem.Tag.ToString();
+            string strFile = lvItem.Tag.ToString();
 
             try
             {
-                if (File.Exists(fn))
+                if (File.Exists(strFile))
                 {
-                    File.Delete(fn);
+                    File.Delete(strFile);
                 }
             }
             catch { /* do nothing */ }

@@ -21,7 +21,7 @@ namespace StarProLite
             System.Windows.Forms.ListViewGroup grpCycle = new System.Windows.Forms.ListViewGroup("Cycle Profile", System.Windows.Forms.HorizontalAlignment.Left);
             System.Windows.Forms.ListViewGroup grpHistory = new System.Windows.Forms.ListViewGroup("History Report", System.Windows.Forms.HorizontalAlignment.Left);
             this.pnlLower = new System.Windows.Forms.Panel();
-            this.lblReference = new System.Windows.Forms.Label();
+            this.lblReports = new System.Windows.Forms.Label();
             this.splitMain = new System.Windows.Forms.SplitContainer();
             this.lstDataFiles = new ControlEx.ListViewEx();
             this.colCycle = new System.Windows.Forms.ColumnHeader();
@@ -65,24 +65,24 @@ namespace StarProLite
             // pnlLower
             // 
             this.pnlLower.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("pnlLower.BackgroundImage")));
-            this.pnlLower.Controls.Add(this.lblReference);
+            this.pnlLower.Controls.Add(this.lblReports);
             this.pnlLower.Dock = System.Windows.Forms.DockStyle.Top;
             this.pnlLower.Location = new System.Drawing.Point(0, 0);
             this.pnlLower.Name = "pnlLower";
             this.pnlLower.Size = new System.Drawing.Size(540, 30);
             this.pnlLower.TabIndex = 2;
             // 
-            // lblReference
+            // lblReports
             // 
-            this.lblReference.AutoSize = true;
-            this.lblReference.BackColor = System.Drawing.Color.Transparent;
-            this.lblReference.Font = new System.Drawing.Font("Calibri", 12.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblReference.ForeColor = System.Drawing.Color.Navy;
-            this.lblReference.Location = new System.Drawing.Point(5, 5);
-            this.lblReference.Name = "lblReference";
-            this.lblReference.Size = new System.Drawing.Size(146, 21);
-            this.lblReference.TabIndex = 0;
-            this.lblReference.Text = "Generated Reports";
+            this.lblReports.AutoSize = true;
+            this.lblReports.BackColor = System.Drawing.Color.Transparent;
+            this.lblReports.Font = new System.Drawing.Font("Calibri", 12.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblReports.ForeColor = System.Drawing.Color.Navy;
+            this.lblReports.Location = new System.Drawing.Point(5, 5);
+            this.lblReports.Name = "lblReports";
+            this.lblReports.Size = new System.Drawing.Size(146, 21);
+            this.lblReports.TabIndex = 0;
+            this.lblReports.Text = "Generated Reports";
             // 
             // splitMain
             // 
@@ -381,7 +381,7 @@ namespace StarProLite
         }
 
         private System.Windows.Forms.Panel pnlLower;
-        private System.Windows.Forms.Label lblReference;
+        private System.Windows.Forms.Label lblReports;
         private System.Windows.Forms.SplitContainer splitMain;
         private System.Windows.Forms.Panel pnlUpper;
         private ControlEx.ListViewEx lstDataFiles;

@@ -54,18 +54,18 @@ namespace StarProLite
 		{
 			if (destinationType == typeof(string) && value is DirectionsOptions)
 			{
-				DirectionsOptions xx = (DirectionsOptions) value;
+				DirectionsOptions directions = (DirectionsOptions) value;
 				string strDirections = "";
-				if (xx.dx)
+				if (directions.dx)
 					strDirections = "dx";
 
-				if (xx.dy)
+				if (directions.dy)
 					strDirections = strDirections + ((strDirections != "") ? "," : "") + "dy";
 
-				if (xx.dz)
+				if (directions.dz)
 					strDirections = strDirections + ((strDirections != "") ? "," : "") + "dz";
 
-				xx.Save(strDirections);
+				directions.Save(strDirections);
 
 				return strDirections;
 			}
@@ -147,17 +147,17 @@ namespace StarProLite
 		{
 			if (destinationType == typeof(string) && value is ReferenceFileOptions)
 			{
-				ReferenceFileOptions xx = (ReferenceFileOptions)value;
+				ReferenceFileOptions refFileOptions = (ReferenceFileOptions)value;
 
-				if (xx.IsChanged(xx.ReferenceFile))
+				if (refFileOptions.IsChanged(refFileOptions.ReferenceFile))
 				{
-					xx.Save(xx.ReferenceFile);
+					refFileOptions.Save(refFileOptions.ReferenceFile);
 
-					xx.GetProjectSettingsFrmInstance().UpdateReferenceView(xx.ReferenceFile, null, "", "", "");
+					refFileOptions.GetProjectSettingsFrmInstance().UpdateReferenceView(refFileOptions.ReferenceFile, null, "", "", "");
 
 				}
 
-				return xx.ReferenceFile;
+				return refFileOptions.ReferenceFile;
 			}
 
 			return base.ConvertTo(context, culture, value, destinationType);
@@ -188,9 +188,9 @@ namespace StarProLite
 
 				if (dlgOpenFile.ShowDialog() == DialogResult.OK)
 				{
-					string ncFile = dlgOpenFile.FileName;
+					string strFile = dlgOpenFile.FileName;
 
-					string ext = Path.GetExtension(ncFile).ToLowerInvariant();
+					string ext = Path.GetExtension(strFile).ToLowerInvariant();
 
 					if (ext != ".rpd" && ext != ".ref")
 					{
@@ -200,10 +200,10 @@ namespace StarProLite
 
 					if (ext == ".rpd")
 					{
-						ncFile = currRefFileOptions.GetProjectSettingsFrmInstance().UpdateReferenceFile(currRefFileOptions.GetProjectName(), ncFile, currRefFileOptions);
+						strFile = currRefFileOptions.GetProjectSettingsFrmInstance().UpdateReferenceFile(currRefFileOptions.GetProjectName(), strFile, currRefFileOptions);
 					}
 
-					currRefFileOptions.ReferenceFile = ncFile;
+					currRefFileOptions.ReferenceFile = strFile;
 
 					return currRefFileOptions;
 				}
